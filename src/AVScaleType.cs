@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public enum AVScaleType
+	{
+		Width, Height, Both, NoScale
+	}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public delegate void EventAdImage(string slotId);
+
+public delegate void EventAdData();
