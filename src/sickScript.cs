@@ -58,6 +58,7 @@ public class sickScript : MonoBehaviour {
 			{
 				if(soundTimer==0)
 				{
+					soundHandler.myInstance.playSound(soundHandler.myInstance.petSad);
 					soundTimer = Random.Range(130, 200);
 				}
 				else
