@@ -111,7 +111,8 @@ public class Scene
 				Make<moveToPointsScript>(Child(s, "cloud"), ("targets", new[] { new Vector2(-1, 3), new Vector2(1, 3) }), ("timer", 2f), ("waitTimer", 1f));
 				Make<animTimeRandomizer>(Anim(Child(s, "fish"), Clip("swim", 2, true)).gameObject, ("clipName", "swim"));
 				Make<eyesRandomizerScript>(Make<tk2dSpriteAnimator>(Child(s, "eyes")).gameObject);
-				Make<notesHandler>(Make<tk2dSprite>(Child(s, "notes")).gameObject);
+				GameObject notes = Anim(Child(s, "notes"), Clip("sing", 3, true, (1, "noteStarted"))).gameObject;
+				Make<notesHandler>(Make<tk2dSprite>(notes).gameObject);
 				break;
 			case "paintScene":
 				GameObject egg = Child(s, "eggBase", 0, -0.5f);
@@ -137,8 +138,9 @@ public class Scene
 				incubateEgg.AddComponent<BoxCollider>();
 				return Make<incubateScript>(s, ("egg", Make<tk2dSprite>(incubateEgg)), ("dragger", incubateEgg.GetComponent<tk2dUIDragItem>()));
 			case "hatchScene":
-				Anim(Child(s, "chick"), Clip("chickHatch", 1, false)).playAutomatically = false;
-				break;
+				Animation chick = Anim(Child(s, "chick"), Clip("chickHatch", 1, false));
+				chick.playAutomatically = false;
+				return Make<hatchScript>(s, ("chick", chick.gameObject));
 			case "removeShellScene":
 				return Make<removeEggShellsScript>(s, ("collision", Area(s, "collision", -1, -2)),
 					("shells", Enumerable.Range(0, 3).Select(i => Drag(Child(s, "shells" + i, 1 + i * 0.4f, 1.5f))).ToArray()));

@@ -15,6 +15,7 @@ public class tk2dSpriteAnimationClip
 	public float fps = 30;
 	public WrapMode wrapMode = WrapMode.Loop;
 	public tk2dSpriteAnimationFrame GetFrame(int frame) { return frames[frame]; }
+	public override string ToString() { return name; }
 }
 
 /// <summary>Plays frame clips at their fps; a once-clip stops on its last frame.</summary>

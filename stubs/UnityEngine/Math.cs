@@ -114,6 +114,7 @@ namespace UnityEngine
 	{
 		public Vector3 center, size;
 		public Bounds(Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+		public override string ToString() { return "Center: " + center + ", Size: " + size; }
 	}
 
 	public struct Resolution

@@ -214,6 +214,6 @@ namespace UnityEngine
 		public Texture2D texture { get { return Texture2D.FromPng(bytes); } }
 
 		/// <summary>Form-encodes the text (a space becomes '+').</summary>
-		public static string EscapeURL(string s) { return System.Web.HttpUtility.UrlEncode(s); }
+		public static string EscapeURL(string s) { return System.Net.WebUtility.UrlEncode(s); }
 	}
 }

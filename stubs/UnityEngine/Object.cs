@@ -80,6 +80,15 @@ namespace UnityEngine
 			return value is Array v ? v.Clone() : value;
 		}
 
+		/// <summary>The loaded, not destroyed objects of that type, active or not.</summary>
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			var found = new List<Object>();
+			foreach (GameObject g in Engine.objects)
+				if (type == typeof(GameObject)) found.Add(g); else found.AddRange(g.GetComponents(type));
+			return found.ToArray();
+		}
+
 		internal virtual object Clone() { return MemberwiseClone(); }
 		public override bool Equals(object other) { return ReferenceEquals(this, other); }
 		public override int GetHashCode() { return base.GetHashCode(); }
