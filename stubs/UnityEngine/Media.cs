@@ -26,7 +26,6 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public string name;
 		public AnimationClip clip;
 		public float time;
 		public float speed = 1;
@@ -45,7 +44,7 @@ namespace UnityEngine
 		public void AddClip(AnimationClip clip, string newName)
 		{
 			clip.name = newName;
-			states[newName] = new AnimationState { name = newName, clip = clip };
+			states[newName] = new AnimationState { clip = clip };
 			if (this.clip == null) this.clip = clip;
 		}
 
@@ -131,7 +130,6 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public string sortingLayerName = "";
-		public int sortingOrder;
 	}
 
 	public class Collider : Component
@@ -200,13 +198,12 @@ namespace UnityEngine
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		public byte[] bytes { get; private set; }
-		public string error { get; private set; }
 		public bool isDone { get; private set; }
 
 		public WWW(string url)
 		{
 			try { bytes = client.GetByteArrayAsync(url).GetAwaiter().GetResult(); }
-			catch (Exception e) { bytes = new byte[0]; error = e.Message; }
+			catch (Exception) { bytes = new byte[0]; }
 			isDone = true;
 		}
 

@@ -102,7 +102,6 @@ namespace UnityEngine
 		public Transform transform { get; private set; }
 		public bool activeSelf { get; internal set; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 		internal GameObject(string name, bool register)
 		{
@@ -227,7 +226,7 @@ namespace UnityEngine
 		}
 
 		public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
-		public Vector3 eulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { get { return localRotation.eulerAngles; } }
 		public void Rotate(Vector3 eulerAngles) { localRotation = localRotation * Quaternion.Euler(eulerAngles); }
 
 		/// <summary>Setting the parent keeps the world position.</summary>
@@ -243,8 +242,6 @@ namespace UnityEngine
 				position = world;
 			}
 		}
-
-		public int childCount { get { return children.Count; } }
 
 		/// <summary>The child at that path of names ('/' between them), active or not.</summary>
 		public Transform Find(string path)
