@@ -74,6 +74,17 @@ namespace UnityEngine
 
 		public void Stop() { playing = null; queued.Clear(); }
 
+		// A copy plays on states of its own.
+		internal override object Clone()
+		{
+			var copy = (Animation)base.Clone();
+			copy.states = new Dictionary<string, AnimationState>();
+			foreach (var s in states) copy.states[s.Key] = new AnimationState { clip = s.Value.clip, time = s.Value.time, speed = s.Value.speed };
+			copy.playing = playing == null ? null : copy.states[playing.clip.name];
+			copy.queued = new Queue<AnimationState>();
+			return copy;
+		}
+
 		internal void AutoPlay() { if (playAutomatically && !isPlaying) Play(); }
 
 		internal void Advance(float deltaTime)
