@@ -12,7 +12,7 @@ public class Controls
 	/// <summary>The controls, with the languages Localization knows (none when null).</summary>
 	public static Controls Build(string[] knownLanguages)
 	{
-		Engine.Reset();
+		Scene.Launch();
 		Localization.knownLanguages = knownLanguages;
 		Localization.language = "English";
 		var c = new Controls();

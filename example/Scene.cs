@@ -21,15 +21,27 @@ public class Scene
 		{ "bodyParts0", 4 }, { "bodyParts1", 4 }, { "bodyParts2", 4 }, { "bodyParts3", 4 }, { "bodyParts4", 4 } };
 	tk2dSpriteCollectionData sprites;
 
+	static Dictionary<FieldInfo, object> launchStatics;
+
 	/// <summary>A new launch: the engine and the game's statics as at start, then the scene.</summary>
 	public static Scene Build()
 	{
-		Engine.Reset();
-		foreach (Type t in typeof(Main).Assembly.GetTypes())
-			if (!t.IsGenericTypeDefinition && t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+		Launch();
 		var scene = new Scene();
 		scene.Load();
 		return scene;
+	}
+
+	/// <summary>Puts the engine and the game's static fields back as they were when the program started.</summary>
+	public static void Launch()
+	{
+		Engine.Reset();
+		if (launchStatics == null)
+			launchStatics = typeof(Main).Assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition)
+				.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+		else
+			foreach (var f in launchStatics) f.Key.SetValue(null, f.Value);
 	}
 
 	/// <summary>The object at PATH: root name, then child names, '/' between them.</summary>

@@ -10,6 +10,9 @@ public abstract class GameTest
 {
 	static GameTest()
 	{
+		string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "chickcare-tests-" + System.Guid.NewGuid());
+		System.Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", System.IO.Path.Combine(folder, "data"));
+		System.Environment.SetEnvironmentVariable("GALLERY_PATH", System.IO.Path.Combine(folder, "gallery"));
 		System.Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + MoreGamesServer.Port);
 		MoreGamesServer.Start(MoreGamesServer.Port);
 	}
