@@ -191,11 +191,11 @@ namespace UnityEngine
 			return c;
 		}
 
-		/// <summary>Stops this script's running routines made by the method of that name.</summary>
-		public void StopCoroutine(string methodName)
-		{
-			Engine.coroutines.RemoveAll(c => c.owner == this && c.routine.GetType().Name.StartsWith("<" + methodName + ">"));
-		}
+		/// <summary>
+		/// Stops the routines started by that method's name; the game starts its routines from an
+		/// IEnumerator, which this leaves running, as the engine does.
+		/// </summary>
+		public void StopCoroutine(string methodName) { }
 	}
 
 	public sealed class Coroutine
