@@ -24,12 +24,11 @@ namespace UnityEngine
 		/// <summary>Removes the object at the end of the frame.</summary>
 		public static void Destroy(Object obj) { if (obj != null) Engine.destroyQueue.Add(obj); }
 
-		public static Object Instantiate(Object original) { return Copy(original, null); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Copy(original, t => { t.position = position; t.rotation = rotation; }); }
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Copy(original, position, rotation); }
 
 		// Copies the object (or the object of a component) with its children and components; references
 		// inside the copy point at the copy. Given a component, gives the copy's component.
-		static Object Copy(Object original, Action<Transform> place)
+		static Object Copy(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<Object, Object>();
@@ -39,19 +38,20 @@ namespace UnityEngine
 					for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
 						foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 							f.SetValue(c, Remap(f.GetValue(c), map));
-			if (place != null) place(copy.transform);
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			Engine.Register(copy);
 			return map[original];
 		}
 
 		static GameObject CopyTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
 		{
-			var copy = new GameObject(source.name.EndsWith("(Clone)") || parent != null ? source.name : source.name + "(Clone)", false);
+			var copy = new GameObject(parent != null ? source.name : source.name + "(Clone)", false);
 			map[source] = copy;
 			copy.activeSelf = source.activeSelf;
 			Transform st = source.transform, ct = copy.transform;
 			map[st] = ct;
-			ct.localPosition = parent == null ? st.position : st.localPosition;
+			ct.localPosition = st.localPosition;
 			ct.localRotation = st.localRotation;
 			ct.localScale = st.localScale;
 			if (parent != null) { ct.parentTransform = parent; parent.children.Add(ct); }
