@@ -219,7 +219,8 @@ public class Scene
 		return (T)Make(obj, typeof(T), given.ToDictionary(g => g.Item1, g => g.Item2));
 	}
 
-	// Adds the script after making what its unset reference fields need.
+	// Adds the script after making what its unset reference fields need (a draggerUtil's testArea, which
+	// limits where its drag counts, only where a screen names one).
 	Component Make(GameObject obj, Type type, Dictionary<string, object> given)
 	{
 		Prepare(obj, type, given);
