@@ -208,7 +208,7 @@ namespace UnityEngine
 	public class WWW
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
-		public byte[] bytes { get; private set; }
+		byte[] bytes;
 		public bool isDone { get; private set; }
 
 		public WWW(string url)
