@@ -87,9 +87,7 @@ public class Scene
 
 		foreach (var (owner, field) in pending)
 		{
-			Component found = null;
-			for (Transform t = owner.transform; t != null && found == null; t = t.parent) found = t.gameObject.GetComponent(field.FieldType);
-			field.SetValue(owner, found ?? roots.Values.Select(r => r.GetComponent(field.FieldType)).First(c => c != null));
+			field.SetValue(owner, Held(owner.gameObject, field.FieldType) ?? roots.Values.Select(r => r.GetComponent(field.FieldType)).First(c => c != null));
 		}
 	}
 
@@ -279,12 +277,20 @@ public class Scene
 			return type == typeof(GameObject) ? (object)prefab : prefab.GetComponent(type);
 		if (type != typeof(GameObject))
 		{
-			for (Transform t = obj.transform; t != null; t = t.parent)
-				if (t.gameObject.GetComponent(type) != null) return t.gameObject.GetComponent(type);
+			Component held = Held(obj, type);
+			if (held != null) return held;
 			if (building.Any(b => type.IsAssignableFrom(b)) || shared.Contains(type)) return null;
 		}
 		GameObject child = Child(obj, name);
 		return type == typeof(GameObject) ? (object)child : Make(child, type, new Dictionary<string, object>());
+	}
+
+	// The component of that type on the object or its nearest ancestor holding one.
+	static Component Held(GameObject obj, Type type)
+	{
+		for (Transform t = obj.transform; t != null; t = t.parent)
+			if (t.gameObject.GetComponent(type) != null) return t.gameObject.GetComponent(type);
+		return null;
 	}
 
 	static bool IsReference(Type t) { return t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t); }
