@@ -33,7 +33,7 @@ public class Runner
 			case "press":
 				GameObject held = Object(w[1]);
 				Point(held.transform.position);
-				tk2dUIManager.Instance.pressedObject = held;
+				tk2dUIManager.Instance.pressedObject = held.activeInHierarchy ? held : null;
 				Input.SetMouseButton(true);
 				if (w.Length > 2) held.SendMessage(w[2]);
 				Frames(1);

@@ -107,7 +107,8 @@ public class Scene
 		Anim(kiss, Clip("kiss", 0.5f, false, (0.5f, "destroy")));
 		Make<removeOnAnimComplete>(kiss);
 		GameObject button = Prefab("button");
-		Make<moreGamesButScript>(button, ("descriptionText", Make<tk2dTextMesh>(Child(button, "descriptionText"), ("maxChars", 80), ("wordWrapWidth", 30))));
+		Make<moreGamesButScript>(button, ("titleText", Make<tk2dTextMesh>(Child(button, "titleText"), ("maxChars", 40))),
+			("descriptionText", Make<tk2dTextMesh>(Child(button, "descriptionText"), ("maxChars", 80), ("wordWrapWidth", 30))));
 		foreach (GameObject p in prefabs.Values) Engine.Prefab(p);
 	}
 
@@ -186,7 +187,7 @@ public class Scene
 				{
 					GameObject ad = Child(s, "advert" + i);
 					ad.AddComponent<BoxCollider>();
-					return ("advert" + i, (object)Make<advertScript>(ad, ("slotName", "result" + i), ("relative_position", new Vector2(0.5f, 0.4f - 0.3f * i))));
+					return ("advert" + i, (object)Make<advertScript>(ad, ("slotName", "result" + i), ("relative_position", new Vector2(0.5f, 0.5f - 0.15f * i))));
 				}).ToArray());
 			case "parentalPanel":
 				GameObject area = Child(s, "scroll_area");
@@ -204,7 +205,7 @@ public class Scene
 				{
 					GameObject p = Child(s, panel);
 					Anim(p, Clip("anim_rate_enter", 0.5f, false), Clip("anim_rate_out", 0.5f, false, (0.5f, "closeAdvEvent")));
-					Make<popUpEvent>(p, ("mainPopup", s));
+					Make<popUpEvent>(p, ("mainPopup", s), ("shouldClose", panel == "emailPanel"));
 					panels.Add((panel, p));
 				}
 				return Make<popupScript>(s, panels.ToArray());

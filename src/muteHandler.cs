@@ -25,6 +25,6 @@ public class muteHandler : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-	
+		cross.SetActive(!soundEnabled);
 	}
 }

@@ -65,7 +65,7 @@ public class prepareNestScript : UnityEngine.MonoBehaviour{
 					float distx=grass[i].transform.position.x-nest.transform.position.x,
 						  disty=grass[i].transform.position.y-nest.transform.position.y;
 
-					if(UnityEngine.Mathf.Round(distx)<2 && UnityEngine.Mathf.Round(disty)<1.5){
+					if(UnityEngine.Mathf.Abs(UnityEngine.Mathf.Round(distx))<2 && UnityEngine.Mathf.Abs(UnityEngine.Mathf.Round(disty))<1.5){
 					
 						grassDrop++;
 

@@ -137,6 +137,8 @@ public class CareTests : GameTest
 		Do("frames 300");
 		Assert.True(Printed("sound: petSad"));
 		Assert.False(Shown("sickScene/needle"));
+		Do("press sickScene/needle", "move -0.5 -1 10", "release", "frames 60");
+		Assert.Equal(0, Frame("sickScene"));
 		Do("send sickScene showNeedle", "press sickScene/needle", "move -0.5 -1 10", "release");
 		int heard = output.Count;
 		Assert.False(Shown("sickScene/_interface/next"));
@@ -184,8 +186,8 @@ public class CareTests : GameTest
 	{
 		Do("frames 2", "send Main initMoreGames", "frames 3");
 		moreGamesButScript[] b = Buttons();
-		Assert.Equal(new[] { "Puppy Bath", "Pony Stable", "Kitten Dress Up" }, b.Select(x => x.titleText.text));
-		Assert.Equal("Feed and groom your own pony.", b[1].descriptionText.text);
+		Assert.Equal(new[] { "Bunny Hop Hospital", "Puppy Bath", "Kitten Dress Up" }, b.Select(x => x.titleText.lines[0]));
+		Assert.Equal("Wash, dry and brush a muddy puppy.", b[1].descriptionText.text);
 		Assert.Equal(new[] { false, true, false }, b.Select(x => x.evenBg.activeSelf && !x.oddBg.activeSelf));
 		Assert.All(b, x => Assert.NotNull(x.icon.transform.Find("SpriteFromTexture").GetComponent<tk2dSprite>()));
 		Assert.Equal(1.63f, Get<tk2dUIScrollableArea>("moreGamesScreen/scroll").ContentLength, 3);
@@ -216,7 +218,7 @@ public class CareTests : GameTest
 		Assert.False(Shown("ratePanel/ratePanel"));
 		Do("send ratePanel doEmail", "frames 31");
 		Assert.True(Printed("url: mailto:support@studio.example?subject=What%20I%20think%20of%20%5BGAME%20NAME%5D&body="));
-		Assert.False(Shown("ratePanel/emailPanel"));
+		Assert.False(Shown("ratePanel"));
 		Do("send Main initPopup", "frames 31", "send ratePanel doRate");
 		Assert.True(Printed("url: market://details?id=com.example.[GAME TITLE]#rate"));
 		Assert.True(Shown("ratePanel"));
@@ -225,11 +227,10 @@ public class CareTests : GameTest
 	}
 
 	[Fact]
-	public void RateCloseHidesThePopUpButEmailCancelOnlyItsPanel()
+	public void RateCloseAndEmailCancelHideThePopUp()
 	{
 		Do("frames 2", "send Main initPopup", "frames 31", "send ratePanel emailPopup", "frames 31", "send ratePanel cancelEmail", "frames 31");
-		Assert.False(Shown("ratePanel/emailPanel"));
-		Assert.True(Shown("ratePanel"));
+		Assert.False(Shown("ratePanel"));
 		Do("send Main initPopup", "frames 31", "send ratePanel closeRate", "frames 31");
 		Assert.False(Shown("ratePanel"));
 		Assert.DoesNotContain(output, l => l.StartsWith("url:"));
@@ -278,10 +279,13 @@ public class CareTests : GameTest
 	[Fact]
 	public void MuteIsKeptOnOtherScreensAndTheirButtonUnmutes()
 	{
-		Do("frames 2", "send Main initWashScene", "send washScene/_interface/mute soundToggle", "send Main initKissScene", "send kissScene addKiss");
+		Do("frames 2", "send Main initKissScene", "frames 1", "send Main initWashScene", "send washScene/_interface/mute soundToggle");
+		Do("send Main initKissScene", "frames 1", "send kissScene addKiss");
 		Assert.True(Printed("sound: kiss (silent)"));
-		Do("send kissScene/_interface/mute soundToggle", "send kissScene addKiss");
+		Assert.True(Shown("kissScene/_interface/mute/cross"));
+		Do("send kissScene/_interface/mute soundToggle", "frames 1", "send kissScene addKiss");
 		Assert.True(Printed("sound: kiss"));
+		Assert.False(Shown("kissScene/_interface/mute/cross"));
 	}
 
 	[Fact]

@@ -89,9 +89,13 @@ public class FlowTests : GameTest
 	}
 
 	[Fact]
-	public void PrepareNestCompletesWhenAllGrassIsOnTheNest()
+	public void PrepareNestCountsOnlyGrassOnTheNestAndCompletesWhenAllIsThere()
 	{
 		Open(Main.PREPARE_NEST);
+		Drag("nestScene/grass0", "-3 -1.5");
+		Drag("nestScene/grass1", "0 -4.5");
+		Assert.Equal(0, Get<tk2dSpriteAnimator>("nestScene/progressBar").CurrentFrame);
+		Assert.True(Shown("nestScene/grass0") && Shown("nestScene/grass1"));
 		for (int i = 0; i < 3; i++) Drag("nestScene/grass" + i, "0 -1.5");
 		Assert.False(Shown("nestScene/grass2"));
 		Assert.Equal(5, Get<tk2dSpriteAnimator>("nestScene/nestAnim").CurrentFrame);
@@ -197,6 +201,8 @@ public class FlowTests : GameTest
 		Assert.True(Shown("resultScreen/dress/item2_Parent/item2_anim"));
 		Assert.Equal(2, Get<tk2dSpriteAnimator>("resultScreen/dress/item2_Parent/item2_anim").CurrentFrame);
 		Assert.True(Enumerable.Range(1, 3).All(i => Shown("resultScreen/advert" + i)));
+		float[] y = Enumerable.Range(1, 3).Select(i => Find("resultScreen/advert" + i).transform.position.y).ToArray();
+		Assert.True(y[0] + 1 <= 4 && y[0] - 1 >= y[1] && y[1] - 1 >= y[2] && y[2] - 1 > Find("resultScreen/menuBut").transform.position.y + 0.5f);
 		Assert.Equal(1, Count("ad: interstitial shown"));
 		Do("send resultScreen takePicture", "frames 6");
 		string shot = output.Single(l => l.StartsWith("screenshot: ")).Substring(12);

@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Starts tk2dUITime and updates it each frame before the scripts run (it is the scene's first script);
-/// the object the pointer holds follows the pointer while its tk2dUIDragItem is enabled.
+/// the object the pointer holds follows the pointer while it is shown and its tk2dUIDragItem is enabled.
 /// </summary>
 public class tk2dUIManager : MonoBehaviour
 {
@@ -20,7 +20,7 @@ public class tk2dUIManager : MonoBehaviour
 	void Update()
 	{
 		tk2dUITime.Update();
-		if (pressedObject == null) return;
+		if (pressedObject == null || !pressedObject.activeInHierarchy) return;
 		tk2dUIDragItem drag = pressedObject.GetComponent<tk2dUIDragItem>();
 		if (drag == null || !drag.enabled) return;
 		Vector3 p = tk2dCamera.Instance.camera.ScreenToWorldPoint(Input.mousePosition);

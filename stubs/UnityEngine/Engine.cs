@@ -110,7 +110,15 @@ namespace UnityEngine
 		static void Call(Component c, string name)
 		{
 			MethodInfo m = FindMethod(c.GetType(), name);
-			if (m != null && m.GetParameters().Length == 0) m.Invoke(c, null);
+			if (m == null || m.GetParameters().Length != 0) return;
+			try { m.Invoke(c, null); }
+			catch (TargetInvocationException e) { Report(e.InnerException); }
+		}
+
+		/// <summary>An exception out of a script is printed, and the frame goes on, as the engine logs it.</summary>
+		internal static void Report(Exception e)
+		{
+			Print("exception: " + e.GetType().Name + ": " + e.Message);
 		}
 
 		// A method of that name declared by the type or a base type, private ones included.

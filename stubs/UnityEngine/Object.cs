@@ -154,7 +154,8 @@ namespace UnityEngine
 				if (m == null) continue;
 				ParameterInfo[] ps = m.GetParameters();
 				object arg = ps.Length == 0 ? null : value is string s && ps[0].ParameterType != typeof(string) ? Convert.ChangeType(s, ps[0].ParameterType, CultureInfo.InvariantCulture) : value;
-				m.Invoke(c, ps.Length == 0 ? null : new[] { arg });
+				try { m.Invoke(c, ps.Length == 0 ? null : new[] { arg }); }
+				catch (TargetInvocationException e) { Engine.Report(e.InnerException); }
 			}
 		}
 
@@ -203,11 +204,12 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
 
-		// Runs the routine to its next yield unless it waits on a download; false once it has ended.
+		// Runs the routine to its next yield unless it waits on a download; false once it has ended or thrown.
 		internal bool Step()
 		{
 			if (routine.Current is WWW www && !www.isDone) return true;
-			return routine.MoveNext();
+			try { return routine.MoveNext(); }
+			catch (Exception e) { Engine.Report(e); return false; }
 		}
 	}
 
