@@ -59,6 +59,7 @@ public class moreGamesScript : MonoBehaviour {
 		Debug.Log("loading end");
 		Debug.Log(fetcher.text);
 		
+		if (!string.IsNullOrEmpty(fetcher.error)) yield break;
 		JSONObject data= new JSONObject(fetcher.text, -2, false, false);
 		
 		

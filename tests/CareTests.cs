@@ -242,6 +242,7 @@ public class CareTests : GameTest
 		Do("frames 2", "send Main initParental");
 		parentalScript p = Get<parentalScript>("parentalPanel");
 		Assert.Equal("Terms Of Service", p.parentalTitleText.text);
+		var bodies = new System.Collections.Generic.HashSet<string>();
 		foreach (string l in new[] { "ID", "DE", "ES", "FR", "IT", "NL", "PL", "PR", "RU", "SE", "TR", "EN" })
 		{
 			string title = p.parentalTitleText.text, body = p.parentalText.text;
@@ -250,6 +251,7 @@ public class CareTests : GameTest
 			Do("send parentalPanel parentalTo" + l);
 			Assert.NotEqual(title, p.parentalTitleText.text);
 			Assert.NotEqual(body, p.parentalText.text);
+			Assert.True(bodies.Add(p.parentalText.text), l + " has another language's body");
 			Assert.Equal(p.scroll_area.MeasureContentLength(), p.scroll_area.ContentLength);
 			Assert.True(p.scroll_area.ContentLength > 0);
 			Assert.Equal(0f, p.scroll_area.Value);

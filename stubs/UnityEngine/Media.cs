@@ -210,11 +210,13 @@ namespace UnityEngine
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		byte[] bytes;
 		public bool isDone { get; private set; }
+		/// <summary>Why the download failed; null when it succeeded.</summary>
+		public string error { get; private set; }
 
 		public WWW(string url)
 		{
 			try { bytes = client.GetByteArrayAsync(url).GetAwaiter().GetResult(); }
-			catch (Exception) { bytes = new byte[0]; }
+			catch (Exception e) { bytes = new byte[0]; error = e.Message; }
 			isDone = true;
 		}
 
