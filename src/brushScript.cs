@@ -50,7 +50,7 @@ public class brushScript : MonoBehaviour
 			if(v2>=40){
 				// Checking next before enabling it makes stepCompleted fire only once per init.
 				if(!this._interface.next.activeSelf){
-					generalFunction.stepCompleted(this.gameObject,3);
+					generalFunction.stepCompleted(this.gameObject,Main.BRUSH);
 				}
 				this._interface.next.SetActive(true);
 				this.progressBar.SetFrame(39);

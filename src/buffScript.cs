@@ -63,7 +63,7 @@ public class buffScript : MonoBehaviour
 		if(v2>=39){
 			// Checking next first makes stepCompleted fire only once per init.
 			if(!this._interface.next.activeSelf){
-				generalFunction.stepCompleted(this.gameObject,6);
+				generalFunction.stepCompleted(this.gameObject,Main.BUFF);
 			}
 			this._interface.next.SetActive(true);
 			this.progressBar.SetFrame(39);

@@ -76,7 +76,7 @@ public class cleaningScript : MonoBehaviour
 		this.progressBar.SetFrame(v2);
 		// Only the fifth item completes the step.
 		if(this.trashCollected == 5){
-			generalFunction.stepCompleted(this.gameObject,12);
+			generalFunction.stepCompleted(this.gameObject,Main.CLEANING);
 			charHandler.nextActionStatic = "idle";
 			this._interface.next.SetActive(true);
 		}

@@ -68,7 +68,7 @@ public class dryingScript : UnityEngine.MonoBehaviour{
 			if(state>39){ // complete
 
 				if(!_interface.next.activeSelf){
-					generalFunction.stepCompleted(gameObject,2);
+					generalFunction.stepCompleted(gameObject,Main.DRYING);
 			
 				}
 

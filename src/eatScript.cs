@@ -73,7 +73,7 @@ public class eatScript : UnityEngine.MonoBehaviour{
 
 		if(feedNum==feedNumMax){
 			soundHandler.myInstance.playSound(soundHandler.myInstance.petHappy);
-			generalFunction.stepCompleted(gameObject,5);
+			generalFunction.stepCompleted(gameObject,Main.FEED);
 			_interface.next.SetActive(true);
 		}
 		

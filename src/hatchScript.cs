@@ -65,7 +65,7 @@ public class hatchScript : UnityEngine.MonoBehaviour{
 
 			chick.animation.Play();
 			soundHandler.myInstance.playSound(soundHandler.myInstance.petHappy);
-			generalFunction.stepCompleted(gameObject,17);
+			generalFunction.stepCompleted(gameObject,Main.HATCH);
 
 			isComplete=true;
 

@@ -144,7 +144,7 @@ public class incubateScript : UnityEngine.MonoBehaviour{
 
 						if(flipNum==flipMax){ // complete
 
-							generalFunction.stepCompleted(gameObject,16);
+							generalFunction.stepCompleted(gameObject,Main.INCUBATE);
 
 							_interface.next.SetActive(true);
 

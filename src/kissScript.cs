@@ -42,7 +42,7 @@ public class kissScript : UnityEngine.MonoBehaviour{
 		if(kissNum>=kissNumMax){ // complete
 
 			if(!_interface.next.activeSelf){
-				generalFunction.stepCompleted(gameObject,8);
+				generalFunction.stepCompleted(gameObject,Main.KISS);
 			
 			}
 

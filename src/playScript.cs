@@ -71,7 +71,7 @@ public class playScript : UnityEngine.MonoBehaviour{
 		if(eggCollect==eggList.Length){
 			// complete collecting the eggs
 		
-			generalFunction.stepCompleted(gameObject,4);
+			generalFunction.stepCompleted(gameObject,Main.PLAY);
 
 			_interface.next.SetActive(true);
 

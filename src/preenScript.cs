@@ -48,7 +48,7 @@ public class preenScript : UnityEngine.MonoBehaviour{
 
 		if(featherPicked==feathers.Length){
 
-			generalFunction.stepCompleted(gameObject,19);
+			generalFunction.stepCompleted(gameObject,Main.PREEN);
 
 			_interface.next.SetActive(true);
 		}

@@ -78,7 +78,7 @@ public class prepareNestScript : UnityEngine.MonoBehaviour{
 
 
 						if(temp==1){
-							generalFunction.stepCompleted(gameObject,15);
+							generalFunction.stepCompleted(gameObject,Main.PREPARE_NEST);
 							_interface.next.SetActive(true);
 						}
 

@@ -90,7 +90,7 @@ public class removeEggShellsScript : MonoBehaviour {
 						{
 
 							soundHandler.myInstance.playSound(soundHandler.myInstance.petHappy);
-							generalFunction.stepCompleted (this.gameObject, 18);
+							generalFunction.stepCompleted (this.gameObject, Main.REMOVE_SHELL);
 							_interface.next.SetActive(true);
 						}
 					}

@@ -83,7 +83,7 @@ public class showerScreenHandler : MonoBehaviour {
 					{
 						if(!_interface.next.activeSelf)
 						{
-							generalFunction.stepCompleted (this.gameObject, 1);
+							generalFunction.stepCompleted (this.gameObject, Main.SHOWER);
 						}
 						_interface.next.SetActive(true);
 						progressBar.SetFrame (39);

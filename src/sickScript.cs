@@ -73,7 +73,7 @@ public class sickScript : MonoBehaviour {
 			{
 				needle.gameObject.SetActive(false);
 				charHandler.nextActionStatic = "idle";
-				generalFunction.stepCompleted (this.gameObject, 9);
+				generalFunction.stepCompleted (this.gameObject, Main.SICK);
 				_interface.next.SetActive(true);
 			}
 		}

@@ -50,7 +50,7 @@ public class tickleScript : MonoBehaviour {
 				{
 					if(!_interface.next.activeSelf)
 					{
-						generalFunction.stepCompleted (this.gameObject, 7);
+						generalFunction.stepCompleted (this.gameObject, Main.TICKLE);
 						happyTimer = int.MaxValue;
 					}
 					_interface.next.SetActive(true);

@@ -71,7 +71,7 @@ public class washScript : MonoBehaviour {
 				{
 					if(!_interface.next.activeSelf)
 					{
-						generalFunction.stepCompleted (this.gameObject, 0);
+						generalFunction.stepCompleted (this.gameObject, Main.WASHING);
 					}
 					_interface.next.SetActive(true);
 					progressBar.SetFrame (39);

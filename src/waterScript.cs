@@ -45,7 +45,7 @@ public class waterScript : MonoBehaviour {
 	public void drinkCompleted()
 	{
 		soundHandler.myInstance.playSound(soundHandler.myInstance.petHappy);
-		generalFunction.stepCompleted (this.gameObject, 20);
+		generalFunction.stepCompleted (this.gameObject, Main.WATER);
 		_interface.next.SetActive(true);
 	}
 
