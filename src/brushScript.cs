@@ -34,20 +34,20 @@ public class brushScript : MonoBehaviour
 		}
 		if(this.brush.result>0){
 			// Progress per frame is capped at 3, so fast strokes can't jump the bar.
-			int aa = (int)Mathf.Min(3,this.brush.result);
+			int toAdd = (int)Mathf.Min(3,this.brush.result);
 			
-			if(aa > 0){
+			if(toAdd > 0){
 				UnityEngine.Object.Instantiate(fur,this.brush.gameObject.transform.position,Quaternion.identity);
 			}
 		
 			soundHandler.myInstance.brush.volume = 1;
 		
-			this.brushTimer+=aa;
+			this.brushTimer+=toAdd;
 		
 			// Maps 0..570 onto 40 frames; for example, brushTimer 285 gives frame 20.
-			int v2 = (40*this.brushTimer)/this.brushTimerMax;
+			int frame = (40*this.brushTimer)/this.brushTimerMax;
 		
-			if(v2>=40){
+			if(frame>=40){
 				// Checking next before enabling it makes stepCompleted fire only once per init.
 				if(!this._interface.next.activeSelf){
 					generalFunction.stepCompleted(this.gameObject,Main.BRUSH);
@@ -55,7 +55,7 @@ public class brushScript : MonoBehaviour
 				this._interface.next.SetActive(true);
 				this.progressBar.SetFrame(39);
 			}else{
-				this.progressBar.SetFrame(v2);
+				this.progressBar.SetFrame(frame);
 			}
 		}
 		// The drag ends on any mouse release, wherever it happens.

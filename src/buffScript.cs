@@ -56,11 +56,11 @@ public class buffScript : MonoBehaviour
 		}
 		// Progress is drawn from last frame's totals, before this frame's buffing is added. Each
 		// side counts to 150, so 150 on one side gives frame 20.
-		int v2 = (40*(this.leftBuffTime+ this.rightBuffTime))/(this.buffTimeMax*2);
+		int frame = (40*(this.leftBuffTime+ this.rightBuffTime))/(this.buffTimeMax*2);
 		
 		// The threshold is 39, not 40: integer division reaches 40 only when both sides are full,
 		// and 39 needs a combined 293.
-		if(v2>=39){
+		if(frame>=39){
 			// Checking next first makes stepCompleted fire only once per init.
 			if(!this._interface.next.activeSelf){
 				generalFunction.stepCompleted(this.gameObject,Main.BUFF);
@@ -68,7 +68,7 @@ public class buffScript : MonoBehaviour
 			this._interface.next.SetActive(true);
 			this.progressBar.SetFrame(39);
 		}else{
-			this.progressBar.SetFrame(v2);
+			this.progressBar.SetFrame(frame);
 		}
 		
 		// Clamps the overshoot from the last step of up to 3 and shows the check. After that, this

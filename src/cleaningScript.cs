@@ -72,8 +72,8 @@ public class cleaningScript : MonoBehaviour
 		obj.gameObject.SetActive(false);
 		this.trashCollected++;
 		// Bar frame follows the count: 1 item gives frame 7, and 5 give frame 39.
-		int v2 = 39*this.trashCollected/5;
-		this.progressBar.SetFrame(v2);
+		int frame = 39*this.trashCollected/5;
+		this.progressBar.SetFrame(frame);
 		// Only the fifth item completes the step.
 		if(this.trashCollected == 5){
 			generalFunction.stepCompleted(this.gameObject,Main.CLEANING);

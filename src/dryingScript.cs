@@ -54,18 +54,17 @@ public class dryingScript : UnityEngine.MonoBehaviour{
 
 
 
-			int temp=(int)UnityEngine.Mathf.Min(3f,towel.result);
+			int toAdd=(int)UnityEngine.Mathf.Min(3f,towel.result);
 
-			if(temp>0){
+			if(toAdd>0){
 				soundHandler.myInstance.brush.volume=1;
 			}
 
-			dryTime+=temp;
+			dryTime+=toAdd;
 
-			int state;
-			state=(40*dryTime/dryTimeMax);
+			int frame=(40*dryTime/dryTimeMax);
 
-			if(state>39){ // complete
+			if(frame>39){ // complete
 
 				if(!_interface.next.activeSelf){
 					generalFunction.stepCompleted(gameObject,Main.DRYING);
@@ -77,26 +76,26 @@ public class dryingScript : UnityEngine.MonoBehaviour{
 			}else{
 
 
-			if(state>7){
+			if(frame>7){
 				drip1.SetActive(false);
 			}
 
-				if(state>14){
+				if(frame>14){
 					drip2.SetActive(false);
 				}
 
-				if(state>21){
+				if(frame>21){
 					drip3.SetActive(false);
 				}
 
-				if(state>28){
+				if(frame>28){
 					drip4.SetActive(false);
 				}
-				if(state>35){
+				if(frame>35){
 					drip5.SetActive(false);
 				}
 
-				progressBar.SetFrame(state);
+				progressBar.SetFrame(frame);
 			}
 
 		}

@@ -26,21 +26,21 @@ public class moreGamesScript : MonoBehaviour {
 	
 	public void initDisplay(){
 
-		Vector3 topRight = new Vector3(0.0f, tk2dCamera.Instance.ScreenExtents.yMax);
-		Vector3 botLeft = new Vector3(0.0f, tk2dCamera.Instance.ScreenExtents.yMin);
+		Vector3 top = new Vector3(0.0f, tk2dCamera.Instance.ScreenExtents.yMax);
+		Vector3 bottom = new Vector3(0.0f, tk2dCamera.Instance.ScreenExtents.yMin);
 		
 		
-		Vector2 bg_userDefinedDims = new Vector2(Screen.currentResolution.width,95.0f);
-		Vector2 header_userDefinedDims = new Vector2(Screen.currentResolution.width,109.0f);
+		Vector2 header_userDefinedDims = new Vector2(Screen.currentResolution.width,95.0f);
+		Vector2 footer_userDefinedDims = new Vector2(Screen.currentResolution.width,109.0f);
 		
 	
 		
-		header.transform.position = topRight;
-		footer.transform.position = botLeft;
+		header.transform.position = top;
+		footer.transform.position = bottom;
 		bg.transform.position = new Vector3(0,0);
 		
-		header.dimensions = bg_userDefinedDims;
-		footer.dimensions = header_userDefinedDims;
+		header.dimensions = header_userDefinedDims;
+		footer.dimensions = footer_userDefinedDims;
 		
 
 		bg.dimensions = new Vector2(Screen.currentResolution.width,Screen.currentResolution.height);

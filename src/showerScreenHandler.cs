@@ -78,8 +78,8 @@ public class showerScreenHandler : MonoBehaviour {
 				{
 					int toAdd = ((int)Mathf.Min(3, shower.result));
 					showerTime += toAdd;
-					int percentage = (40 * showerTime)/showerTimeMax;
-					if(percentage >= 40)
+					int frame = (40 * showerTime)/showerTimeMax;
+					if(frame >= 40)
 					{
 						if(!_interface.next.activeSelf)
 						{
@@ -91,39 +91,39 @@ public class showerScreenHandler : MonoBehaviour {
 					else
 					{
 						
-						if(percentage > 7)
+						if(frame > 7)
 						{
 							bubble1.SetActive(false);
 							drip1.SetActive(true);
 						}
 						
-						if(percentage > 14)
+						if(frame > 14)
 						{
 							bubble2.SetActive(false);
 							bubble3.SetActive(false);
 							drip2.SetActive(true);
 						}
 						
-						if(percentage > 21)
+						if(frame > 21)
 						{
 							bubble4.SetActive(false);
 							drip3.SetActive(true);
 						}
 						
-						if(percentage > 28)
+						if(frame > 28)
 						{
 							bubble5.SetActive(false);
 							bubble6.SetActive(false);
 							drip4.SetActive(true);
 						}
 						
-						if(percentage > 35)
+						if(frame > 35)
 						{
 							bubble7.SetActive(false);
 							drip5.SetActive(true);
 						}
 						
-						progressBar.SetFrame (percentage);
+						progressBar.SetFrame (frame);
 					}
 				}
 			}

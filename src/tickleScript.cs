@@ -45,8 +45,8 @@ public class tickleScript : MonoBehaviour {
 					soundHandler.myInstance.brush.volume=1;
 				}
 				tickleTimer += toAdd;
-				int percentage = (40 * tickleTimer)/tickleTimerMax;
-				if(percentage >= 40)
+				int frame = (40 * tickleTimer)/tickleTimerMax;
+				if(frame >= 40)
 				{
 					if(!_interface.next.activeSelf)
 					{
@@ -59,7 +59,7 @@ public class tickleScript : MonoBehaviour {
 				else
 				{
 					happyTimer = 4;
-					progressBar.SetFrame (percentage);
+					progressBar.SetFrame (frame);
 				}
 			}
 		

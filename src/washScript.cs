@@ -64,10 +64,10 @@ public class washScript : MonoBehaviour {
 					soundHandler.myInstance.brush.volume=1;
 				}
 				bubbleAdd += toAdd;
-				int percentage = (40 * bubbleAdd)/bubbleMax;
+				int frame = (40 * bubbleAdd)/bubbleMax;
 				defaultColor.a = Mathf.Max(0, 1 - ((float)bubbleAdd/(float)bubbleMax));
 				dirt.color = defaultColor;
-				if(percentage >= 40)
+				if(frame >= 40)
 				{
 					if(!_interface.next.activeSelf)
 					{
@@ -78,42 +78,42 @@ public class washScript : MonoBehaviour {
 				}
 				else
 				{
-					if(percentage > 5)
+					if(frame > 5)
 					{
 						bubble1.SetActive(true);
 					}
 					
-					if(percentage > 10)
+					if(frame > 10)
 					{
 						bubble2.SetActive(true);
 					}
 					
-					if(percentage > 15)
+					if(frame > 15)
 					{
 						bubble3.SetActive(true);
 					}
 					
-					if(percentage > 25)
+					if(frame > 25)
 					{
 						bubble4.SetActive(true);
 					}
 					
-					if(percentage > 30)
+					if(frame > 30)
 					{
 						bubble5.SetActive(true);
 					}
 					
-					if(percentage > 35)
+					if(frame > 35)
 					{
 						bubble6.SetActive(true);
 					}
 					
-					if(percentage > 37)
+					if(frame > 37)
 					{
 						bubble7.SetActive(true);
 					}
 					
-					progressBar.SetFrame (percentage);
+					progressBar.SetFrame (frame);
 				}
 			}
 		
