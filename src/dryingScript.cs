@@ -49,7 +49,6 @@ public class dryingScript : UnityEngine.MonoBehaviour{
 
 		if(isDragged){
 
-		if(isDragged){
 		if(towel.result>0){
 
 
@@ -97,8 +96,6 @@ public class dryingScript : UnityEngine.MonoBehaviour{
 
 				progressBar.SetFrame(frame);
 			}
-
-		}
 
 		}
 

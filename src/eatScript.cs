@@ -33,12 +33,10 @@ public class eatScript : UnityEngine.MonoBehaviour{
 
 		isDragged=true;
 
-		if(isDragged){
-			UnityEngine.Vector3 temp=food.testArea.point3.transform.position;
-			temp.x=temp.x+.3f;
-			temp.y=temp.y-.4f;
-			hand.transform.position=temp;
-		}
+		UnityEngine.Vector3 temp=food.testArea.point3.transform.position;
+		temp.x=temp.x+.3f;
+		temp.y=temp.y-.4f;
+		hand.transform.position=temp;
 	}
 
 	private UnityEngine.Vector3 feedInit;
@@ -105,7 +103,7 @@ public class eatScript : UnityEngine.MonoBehaviour{
 					main_char.animation.Play("chickEat");
 					food.transform.position=feedInit;
 				
-			hand.gameObject.SetActive(false);
+			hand.SetActive(false);
 
 					soundHandler.myInstance.playSound( soundHandler.myInstance.chomp);
 				}

@@ -22,8 +22,7 @@ public class notesHandler : MonoBehaviour {
 	void Update () {
 
 		if(color.a > 0){
-			byte f = (byte)(color.a*0.9f);
-			color.a = f;
+			color.a = (byte)(color.a*0.9f);
 			skin.color = color;
 		}
 

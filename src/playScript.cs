@@ -62,8 +62,6 @@ public class playScript : UnityEngine.MonoBehaviour{
 
 		soundHandler.myInstance.playSound(soundHandler.myInstance.petHappy);
 
-		float temp=eggCollect/(float)eggList.Length;
-
 		progressBar.SetFrame(39*eggCollect/eggList.Length);
 
 

@@ -20,7 +20,7 @@ public class prepareNestScript : UnityEngine.MonoBehaviour{
 		initPos=new UnityEngine.Vector3[grass.Length];
 
 		for(int i=0;i<grass.Length;i++){
-			initPos.SetValue(grass[i].transform.position,i);
+			initPos[i]=grass[i].transform.position;
 		}
 	
 		gameObject.SetActive(false);
@@ -88,7 +88,7 @@ public class prepareNestScript : UnityEngine.MonoBehaviour{
 
 						progressBar.SetFrame((int)(39*temp));
 
-						grass[i].gameObject.SetActive(false);
+						grass[i].SetActive(false);
 		
 					}
 				}

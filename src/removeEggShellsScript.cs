@@ -83,7 +83,7 @@ public class removeEggShellsScript : MonoBehaviour {
 					{
 						numShell++;
 						hand.SetActive(false);
-						float percentage = (float)numShell / (float)shells.Length;
+						float percentage = (float)numShell / shells.Length;
 						progressBar.SetFrame ((int)(39 * percentage));
 						shells[i].SetActive(false);
 						if(percentage == 1)

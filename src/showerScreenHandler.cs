@@ -71,60 +71,57 @@ public class showerScreenHandler : MonoBehaviour {
 	
 		if(isDragged)
 		{
-			if(isDragged)
+			soundHandler.myInstance.water.volume = 1;
+			if(shower.result > 0)
 			{
-				soundHandler.myInstance.water.volume = 1;
-				if(shower.result > 0)
+				int toAdd = (int)Mathf.Min(3, shower.result);
+				showerTime += toAdd;
+				int frame = (40 * showerTime)/showerTimeMax;
+				if(frame >= 40)
 				{
-					int toAdd = ((int)Mathf.Min(3, shower.result));
-					showerTime += toAdd;
-					int frame = (40 * showerTime)/showerTimeMax;
-					if(frame >= 40)
+					if(!_interface.next.activeSelf)
 					{
-						if(!_interface.next.activeSelf)
-						{
-							generalFunction.stepCompleted (this.gameObject, Main.SHOWER);
-						}
-						_interface.next.SetActive(true);
-						progressBar.SetFrame (39);
+						generalFunction.stepCompleted (this.gameObject, Main.SHOWER);
 					}
-					else
+					_interface.next.SetActive(true);
+					progressBar.SetFrame (39);
+				}
+				else
+				{
+					
+					if(frame > 7)
 					{
-						
-						if(frame > 7)
-						{
-							bubble1.SetActive(false);
-							drip1.SetActive(true);
-						}
-						
-						if(frame > 14)
-						{
-							bubble2.SetActive(false);
-							bubble3.SetActive(false);
-							drip2.SetActive(true);
-						}
-						
-						if(frame > 21)
-						{
-							bubble4.SetActive(false);
-							drip3.SetActive(true);
-						}
-						
-						if(frame > 28)
-						{
-							bubble5.SetActive(false);
-							bubble6.SetActive(false);
-							drip4.SetActive(true);
-						}
-						
-						if(frame > 35)
-						{
-							bubble7.SetActive(false);
-							drip5.SetActive(true);
-						}
-						
-						progressBar.SetFrame (frame);
+						bubble1.SetActive(false);
+						drip1.SetActive(true);
 					}
+					
+					if(frame > 14)
+					{
+						bubble2.SetActive(false);
+						bubble3.SetActive(false);
+						drip2.SetActive(true);
+					}
+					
+					if(frame > 21)
+					{
+						bubble4.SetActive(false);
+						drip3.SetActive(true);
+					}
+					
+					if(frame > 28)
+					{
+						bubble5.SetActive(false);
+						bubble6.SetActive(false);
+						drip4.SetActive(true);
+					}
+					
+					if(frame > 35)
+					{
+						bubble7.SetActive(false);
+						drip5.SetActive(true);
+					}
+					
+					progressBar.SetFrame (frame);
 				}
 			}
 		

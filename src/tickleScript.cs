@@ -39,7 +39,7 @@ public class tickleScript : MonoBehaviour {
 		{
 			if(hand.result>0)
 			{
-				int toAdd = ((int)Mathf.Min(3, hand.result));
+				int toAdd = (int)Mathf.Min(3, hand.result);
 				if(toAdd>0)
 				{
 					soundHandler.myInstance.brush.volume=1;

@@ -58,14 +58,14 @@ public class washScript : MonoBehaviour {
 		{
 			if(foam.result>0)
 			{
-				int toAdd = ((int)Mathf.Min(3, foam.result));
+				int toAdd = (int)Mathf.Min(3, foam.result);
 				if(toAdd>0)
 				{
 					soundHandler.myInstance.brush.volume=1;
 				}
 				bubbleAdd += toAdd;
 				int frame = (40 * bubbleAdd)/bubbleMax;
-				defaultColor.a = Mathf.Max(0, 1 - ((float)bubbleAdd/(float)bubbleMax));
+				defaultColor.a = Mathf.Max(0, 1 - ((float)bubbleAdd/bubbleMax));
 				dirt.color = defaultColor;
 				if(frame >= 40)
 				{

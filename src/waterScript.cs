@@ -78,7 +78,7 @@ public class waterScript : MonoBehaviour {
 						else
 						{
 							fillTimer++;
-							float percent = ((float)fillTimer)/((float)fillTimerMax);
+							float percent = (float)fillTimer/fillTimerMax;
 							progressBar.SetFrame ((int)(percent*39));
 						}
 					}
