@@ -9,8 +9,8 @@ public class moveToPointsScript : MonoBehaviour {
 	private float step = 0;
 	private float wait = 0;
 
-	private Vector2 currentTarget;
-	private Vector2 currentPos;
+	private Vector2 lastTarget;
+	private Vector2 nextTarget;
 
 	private int currentQueue = 0;
 
@@ -22,11 +22,11 @@ public class moveToPointsScript : MonoBehaviour {
 	void updateTarget(){
 
 		if(targets.Length > 0){
-			currentTarget = targets[currentQueue];
+			lastTarget = targets[currentQueue];
 			currentQueue++;
 			currentQueue = currentQueue%targets.Length;
 
-			currentPos = targets[currentQueue];
+			nextTarget = targets[currentQueue];
 
 			step = Time.time + timer;
 			wait = Time.time + timer + waitTimer;
@@ -39,7 +39,7 @@ public class moveToPointsScript : MonoBehaviour {
 
 		if(step > Time.time){
 			Vector3 pos = gameObject.transform.position;
-			Vector2 targetlerp = Vector2.Lerp(currentPos, currentTarget, (step-Time.time)/timer);
+			Vector2 targetlerp = Vector2.Lerp(nextTarget, lastTarget, (step-Time.time)/timer);
 
 			pos.x = targetlerp.x;
 			pos.y = targetlerp.y;

@@ -39,8 +39,8 @@ public class soundHandler : MonoBehaviour {
 		myInstance = this;
 	}
 
-	public void playSound(AudioSource soundID){
-		soundID.Play();
+	public void playSound(AudioSource sound){
+		sound.Play();
 	}
 
 	// Update is called once per frame
